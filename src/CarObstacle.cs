@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The collision handler is empty, so this component reacts to nothing.
-/// </summary>
 public class CarObstacle : MonoBehaviour {
 
 	// Use this for initialization
@@ -16,5 +13,11 @@ public class CarObstacle : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter( Collision col ){
+		// Like a pedestrian, but the failed screen shows the third icon.
+		if(col.gameObject.name == "Car")
+		{
+			LevelCore.FAIL_TYPE = 2;
+			LevelCore.ShowFailedLevel(Vector3.zero);
+		}
 	}
 }

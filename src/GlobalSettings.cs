@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class GlobalSettings : MonoBehaviour {
 
-	/// <summary>
-	/// Game IDs start at BLOCKY_BUS, 401, because that field's value is set before these two.
-	/// </summary>
-	public static int GAME_ID = BLOCKY_BUS;
-	public static int GAME_AD_ID = BLOCKY_BUS;
 	public static int WINTER = 1;
 	public static int TRACTOR = 2;
 	public static int FARM4x4 = 3;
@@ -14,6 +9,12 @@ public class GlobalSettings : MonoBehaviour {
 	public static int BLOCKY_BUS = 401;
 	public static int BLOCKY_AMBULANCE = 402;
 	public static int BLOCKY_GARBAGE = 403;
+
+	/// <summary>
+	/// Game IDs start at BLOCKY_BUS, 401; declared after it, since static fields are set in textual order.
+	/// </summary>
+	public static int GAME_ID = BLOCKY_BUS;
+	public static int GAME_AD_ID = BLOCKY_BUS;
 
 	public static int REAL_BUS = 500;
 	public static int REAL_TAXI = 501;

@@ -125,15 +125,8 @@ public class HUD_Label : MonoBehaviour {
 		int c = (int)((secound - sec) * Mathf.Pow(10 , zeroNumbers ));
 		string czas;
 		czas = "" + sec;
-		if (c > 0)
-			czas += "." + c;
-		else czas += ".0";
-		
-		// Padding is based only on the digit count of c, so leading zeros of the fraction are not
-		// restored; 12.05 gives "12.500s".
-		int numDigits = c.ToString().Length;
-		for (int i = numDigits; i < zeroNumbers; i++)
-			czas += "0";
+		// The fraction keeps its leading zeros; 12.05 gives "12.050s".
+		czas += "." + c.ToString().PadLeft((int)zeroNumbers, '0');
 		czas += "s";
 		
 		int _px = px;

@@ -43,11 +43,10 @@ public class HUD_Live : MonoBehaviour {
 		lives = LevelCore.getLive();
 	}
 	
-	/// <summary>
-	/// Left empty, so DrawTextures is never reached and the hearts are not drawn.
-	/// </summary>
 	void OnGUI () {
-		
+		if (!visible)
+			return;
+		DrawTextures();
 	}
 	
 	private void DrawTextures() {
