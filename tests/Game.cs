@@ -15,14 +15,16 @@ using Xunit;
 public static class Game
 {
 	static StringWriter output = new StringWriter();
+	static readonly string defaultBannerServer = Scenes.bannerServer;
 
 	public static string Output { get { return output.ToString(); } }
 
-	static void Reset()
+	static void Reset(string bannerServer = null)
 	{
 		output = new StringWriter();
 		Console.SetOut(output);
 		Scenes.Install();
+		Scenes.bannerServer = bannerServer ?? defaultBannerServer;
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Time.timeScale = 1;
 		GameSettings.STEERING_TYPE = 0;
@@ -39,10 +41,10 @@ public static class Game
 		Player.Frames(2);
 	}
 
-	// The game scene of a level, opened as the level menu opens it.
-	public static void Level(int id)
+	// The game scene of a level, opened as the level menu opens it; its banners ask bannerServer if given.
+	public static void Level(int id, string bannerServer = null)
 	{
-		Reset();
+		Reset(bannerServer);
 		GameCore.LoadLevel(id);
 		Player.Frames(3);
 	}

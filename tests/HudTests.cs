@@ -72,7 +72,6 @@ public class HudTests
 	[Fact]
 	public void ButtonSteeringTurnsWhileATouchHoldsAndTiltSteeringFollowsTheDevice()
 	{
-		GameSettings.STEERING_TYPE = 1;
 		Game.Level(0);
 		GameSettings.STEERING_TYPE = 1;
 		Game.Touch(0, TouchPhase.Began, 100, 1000);

@@ -12,9 +12,7 @@ public class ServiceTests
 	{
 		using (BannerServer server = new BannerServer())
 		{
-			string defaultServer = Scenes.bannerServer;
-			Scenes.bannerServer = server.url;
-			Game.Level(0);
+			Game.Level(0, server.url);
 			Player.Frames(3);
 			Game.Hit("Pedestrian", "Car");
 			List<float> sideX = new List<float>();
@@ -23,7 +21,6 @@ public class ServiceTests
 				Player.Frame();
 				sideX.Add(Game.Draws("promo").First().rect.x);
 			}
-			Scenes.bannerServer = defaultServer;
 
 			Assert.Contains(server.requests, r => r.StartsWith("/_selfb/smart/banner.php?idp=401&cid="));
 			Assert.Equal(2, server.requests.Count(r => r == "/_selfb/smart/images/promo.png"));
@@ -47,12 +44,9 @@ public class ServiceTests
 		using (BannerServer server = new BannerServer())
 		{
 			server.answer = answer;
-			string defaultServer = Scenes.bannerServer;
-			Scenes.bannerServer = server.url + path;
-			Game.Level(0);
+			Game.Level(0, server.url + path);
 			Game.Hit("Pedestrian", "Car");
 			Player.Frames(60);
-			Scenes.bannerServer = defaultServer;
 
 			Assert.Equal(2, server.requests.Count);
 			Assert.Equal(0, Game.Drawn("promo"));

@@ -189,7 +189,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			return objects.ToArray().Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
+			return objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
 		}
 
 		static void Send(string message)
