@@ -60,7 +60,7 @@ private int fingerId = -1;
 
 		    for (int i = 0; i < count; ++i) {
 		        Touch t = Input.GetTouch(i);
-		        if (t.phase == TouchPhase.Ended && fingerId == t.fingerId) {
+		        if ((t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) && fingerId == t.fingerId) {
 					fingerId = -1;
 		        }
 		    }

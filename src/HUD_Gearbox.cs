@@ -77,7 +77,7 @@ public class HUD_Gearbox : MonoBehaviour {
 
 		    for (int i = 0; i < count; ++i) {
 		        Touch t = Input.GetTouch(i);
-		        if (t.phase == TouchPhase.Ended && fingerId == t.fingerId) {
+		        if ((t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) && fingerId == t.fingerId) {
 					fingerId = -1;
 		        }
 		    }

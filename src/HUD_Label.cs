@@ -48,10 +48,12 @@ public class HUD_Label : MonoBehaviour {
 	/// 3725.4 s with hour set gives "01:02:05".
 	/// </summary>
 	protected void DisplayTime(float secound,int px, int py, float scale, bool hour = false, bool center = false, bool mili = false) {
+		// With the fraction shown, the time is rounded to hundredths first, so 5.996 s carries to 6.00.
+		if (mili) secound = Mathf.Round(secound * 100) / 100f;
 		int fMinutes = Mathf.FloorToInt(secound/3600);
 		int fSeconds = Mathf.FloorToInt(secound/(60) % 60);
 		int fCentiseconds = Mathf.FloorToInt((secound%60));
-		// The fractional part rounded to hundredths, as a whole number 0 to 100; 5.37 s gives 37.
+		// The fractional part rounded to hundredths, as a whole number 0 to 99; 5.37 s gives 37.
 		int miliseconds = (int)((Mathf.Round((float)(secound- fCentiseconds - fSeconds*60 - fMinutes*60*60)*100))/100f * 100);  
 		int _px = px;
 		int stringWidth = 0;

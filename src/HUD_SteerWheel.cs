@@ -97,7 +97,7 @@ public class HUD_SteerWheel : MonoBehaviour
 		for(int i=0; i<touchCount; i++)
 		{
 			Touch t = Input.GetTouch(i);
-			if(t.phase == TouchPhase.Ended)
+			if(t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)
 			{
 				if(t.fingerId == fingerId)
 				{

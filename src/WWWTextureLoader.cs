@@ -28,7 +28,8 @@ public class WWWTextureLoader: EventDispatcher {
 		// wait until the download is done
 		yield return www;
 		
-		dispatch("loaded", www.texture);
+		if (www.error == null) dispatch("loaded", www.texture);
+		www.Dispose();
 	
 	}	
 

@@ -142,6 +142,11 @@ public class ServiceTests
 			Texture2D image = Assert.IsType<Texture2D>(loaded);
 			Assert.Equal(320, image.width);
 			Assert.Equal(50, image.height);
+
+			loaded = "not dispatched";
+			loader.LoadTexture(server.url + "/_selfb/smart/images/missing.png");
+			Player.Frame();
+			Assert.Equal("not dispatched", loaded);
 		}
 	}
 

@@ -105,7 +105,7 @@ namespace UnityEngine
 	}
 
 	// The download is a real HTTP GET, done in the constructor; a coroutine waiting on it goes on the next frame.
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly string url;
@@ -132,6 +132,9 @@ namespace UnityEngine
 				error = e.GetBaseException().Message;
 			}
 		}
+
+		// Lets go of the downloaded bytes.
+		public void Dispose() { bytes = new byte[0]; }
 	}
 
 	// Counts scaled time.

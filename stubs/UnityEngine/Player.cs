@@ -102,7 +102,7 @@ namespace UnityEngine
 			}
 			Input.keysDown.Clear();
 			Input.mouseDown = Input.mouseUp = click = false;
-			Input.touches.RemoveAll(t => t.phase == TouchPhase.Ended);
+			Input.touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 			for (int i = 0; i < Input.touches.Count; i++)
 				Input.touches[i] = new Touch { fingerId = Input.touches[i].fingerId, phase = TouchPhase.Stationary, position = Input.touches[i].position };
 			if (frameEnded != null) frameEnded();

@@ -31,7 +31,7 @@ namespace UnityEngine
 		public Vector2 position { get; internal set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public static class Screen
 	{
