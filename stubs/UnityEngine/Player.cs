@@ -135,7 +135,7 @@ namespace UnityEngine
 			Release();
 		}
 
-		// A touch stays, stationary, until it ends.
+		// A touch stays, stationary, until it ends or is cancelled.
 		public static void Touch(int fingerId, TouchPhase phase, float x, float y)
 		{
 			Input.touches.RemoveAll(t => t.fingerId == fingerId);
