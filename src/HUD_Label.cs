@@ -21,7 +21,7 @@ public class HUD_Label : MonoBehaviour {
 		
 		// count strind length
 		foreach( char c in str) {
-			string str1 = char.ConvertFromUtf32((int) c );
+			string str1 = char.ConvertFromUtf32(c);
 		    int v =  int.Parse(str1);
 		    textWidth += w[v] * scale;
 		}
@@ -33,7 +33,7 @@ public class HUD_Label : MonoBehaviour {
 		
 		// show string
 		foreach( char c in str) {
-			string str1 = char.ConvertFromUtf32((int) c );
+			string str1 = char.ConvertFromUtf32(c);
 		    int v =  int.Parse(str1);
 		    if (verticalCenter)
 				_py = py - h[v] /2 * scale;
@@ -44,73 +44,72 @@ public class HUD_Label : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Despite their names, fMinutes holds hours, fSeconds minutes and fCentiseconds seconds;
 	/// 3725.4 s with hour set gives "01:02:05".
 	/// </summary>
 	protected void DisplayTime(float secound,int px, int py, float scale, bool hour = false, bool center = false, bool mili = false) {
 		// With the fraction shown, the time is rounded to hundredths first, so 5.996 s carries to 6.00.
 		if (mili) secound = Mathf.Round(secound * 100) / 100f;
-		int fMinutes = Mathf.FloorToInt(secound/3600);
-		int fSeconds = Mathf.FloorToInt(secound/(60) % 60);
-		int fCentiseconds = Mathf.FloorToInt((secound%60));
+		int hours = Mathf.FloorToInt(secound/3600);
+		int minutes = Mathf.FloorToInt(secound/(60) % 60);
+		int seconds = Mathf.FloorToInt((secound%60));
 		// The fractional part rounded to hundredths, as a whole number 0 to 99; 5.37 s gives 37.
-		int miliseconds = (int)((Mathf.Round((float)(secound- fCentiseconds - fSeconds*60 - fMinutes*60*60)*100))/100f * 100);  
+		int hundredths = (int)((Mathf.Round((secound- seconds - minutes*60 - hours*60*60)*100))/100f * 100);  
 		int _px = px;
 		int stringWidth = 0;
 		string textString = string.Empty;
 		
 		if (hour)
 		{
-			if (fMinutes < 10){
-				textString += "0" + fMinutes;
+			if (hours < 10){
+				textString += "0" + hours;
 			} else{
-				textString += string.Empty+fMinutes;
+				textString += string.Empty+hours;
 			}
 			textString += ":";
 			
 		}
 		
-		if (fSeconds < 10){
-			textString += "0" + fSeconds;
+		if (minutes < 10){
+			textString += "0" + minutes;
 		} else{
-			textString += string.Empty+fSeconds;
+			textString += string.Empty+minutes;
 		}
 		
 		textString += ":";
-		if (fCentiseconds < 10){
-			textString += "0" + fCentiseconds;
+		if (seconds < 10){
+			textString += "0" + seconds;
 		} else{
-			textString += string.Empty+fCentiseconds;
+			textString += string.Empty+seconds;
 		}
 		
 		if (mili) {
 			
-			string milliseconds = string.Empty + miliseconds;
+			string hundredthsText = string.Empty + hundredths;
 			textString += ".";
-			if (miliseconds < 10)
+			if (hundredths < 10)
 			{
-				milliseconds = "0" + miliseconds;
+				hundredthsText = "0" + hundredths;
 			} else {
-				milliseconds = string.Empty + miliseconds;
+				hundredthsText = string.Empty + hundredths;
 			}
 			// Cuts the fraction string to at most three characters.
-			if (milliseconds.Length > 2)
-				milliseconds = milliseconds.Substring(0, 3);
-			textString += milliseconds;
+			if (hundredthsText.Length > 2)
+				hundredthsText = hundredthsText.Substring(0, 3);
+			textString += hundredthsText;
 			
 		}
 		
 		// Widths are truncated to int per glyph, matching the drawing loop so centring lines up.
 		if (center) {
 			foreach( char c in textString) {
-				string str1 = char.ConvertFromUtf32((int) c );
+				string str1 = char.ConvertFromUtf32(c);
 				stringWidth += (int) (w[GetCharId(str1)] * scale);
 			}
-			_px -= (int)stringWidth / 2;
+			_px -= stringWidth / 2;
 		} 
 		
 		foreach( char c in textString) {
-			string str1 = char.ConvertFromUtf32((int) c );
+			string str1 = char.ConvertFromUtf32(c);
 			DrawChar(str1, _px, py, scale);
 			_px += (int) (w[ GetCharId( str1 )] * scale);
 		}
@@ -136,14 +135,14 @@ public class HUD_Label : MonoBehaviour {
 		
 		if (center) {
 			foreach( char s in czas) {
-				string str1 = char.ConvertFromUtf32((int) s );
+				string str1 = char.ConvertFromUtf32(s);
 				textWidth += (int) (w[GetCharId(str1)] * scale);
 			}
-			_px -= (int)textWidth/2;
+			_px -= textWidth/2;
 		} 
 		
 		foreach( char s in czas) {
-			string str1 = char.ConvertFromUtf32((int) s );
+			string str1 = char.ConvertFromUtf32(s);
 		    DrawChar(str1, _px, py, scale);
 		    _px +=  (int)(w[GetCharId(str1)]*scale);
 		}   
@@ -159,18 +158,18 @@ public class HUD_Label : MonoBehaviour {
 		
 		if (center || right) {
 			foreach( char s in _stars ) {
-				string str1 = char.ConvertFromUtf32((int) s );
+				string str1 = char.ConvertFromUtf32(s);
 				textWidth += (int) (w[GetCharId(str1)] * scale);
 			}
 			if (right)
 				_px -= textWidth;
 			
 			if (center)
-				_px -= (int)textWidth / 2;
+				_px -= textWidth / 2;
 		} 
 		
 		foreach( char s in _stars) {
-			string str1 = char.ConvertFromUtf32((int) s );
+			string str1 = char.ConvertFromUtf32(s);
 		    DrawChar(str1, _px, py, scale);
 		    _px +=  (int)(w[GetCharId(str1)]*scale);
 		}       	
