@@ -57,17 +57,17 @@ public class HUD_SteeringMenu_Settings : HUD_Label
 		
 		topMargin = topHeight;
 		
-		float munause = Settings.scaleY(80);
+		float buttonSpace = Settings.scaleY(80);
 		float buttonX = Screen.width / 2;
 		// The 420-unit buttons are centred vertically in the space below the top band.
 		float buttonY = topMargin + ((Screen.height - topMargin)/2 - Settings.scaleY(420)/2);
 		
-		float bttoto = Settings.scaleY(420);	
+		float buttonSize = Settings.scaleY(420);	
 		
         // Three buttons sit in a row centred on buttonX, with the middle one centred and an
         // 80-unit gap on each side.
-        button1Rect = new Rect(buttonX - Settings.scaleY(420)- Settings.scaleY(420)/2 - munause, buttonY, bttoto, bttoto);
-        button2Rect = new Rect(buttonX - Settings.scaleY(420)/2, buttonY, bttoto, bttoto);
-        button3Rect = new Rect(buttonX + Settings.scaleY(420)/2 + munause, buttonY, bttoto, bttoto);
+        button1Rect = new Rect(buttonX - buttonSize- buttonSize/2 - buttonSpace, buttonY, buttonSize, buttonSize);
+        button2Rect = new Rect(buttonX - buttonSize/2, buttonY, buttonSize, buttonSize);
+        button3Rect = new Rect(buttonX + buttonSize/2 + buttonSpace, buttonY, buttonSize, buttonSize);
 	}
 }
