@@ -81,7 +81,7 @@ public class HUD_EndLevelSettings : HUD_Label {
 		// 2 centred.
 		star1Rect = new Rect(center - Settings.scaleY(342), starsY, starSize, starSize);
 		star2Rect = new Rect(center - Settings.scaleY(BUTTONS_SPACE), starsY, starSize, starSize);
-		star3Rect = new Rect(center + Settings.scaleY(32 + 28 + BUTTONS_SPACE), starsY, starSize, starSize);
+		star3Rect = new Rect(center + Settings.scaleY(STARS_SPACE + BUTTONS_SPACE), starsY, starSize, starSize);
 		
 		float itemSize = Settings.scaleY(ITEMS_SIZE);
 		float buttonsY = Screen.height - Advertisement.banner2Height - itemSize;

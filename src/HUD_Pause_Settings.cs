@@ -4,8 +4,9 @@ using UnityEngine;
 /// Layout and input for the pause screen: overlay, caption, quality toggle, level select and
 /// restart.
 /// </summary>
-public class HUD_Pause_Settings : HUD_Settings {	private const float CAPTION_TOP_MARGIN = 64;
-	private float BUTTONS_TOP_MARGIN = 26 * 36;
+public class HUD_Pause_Settings : HUD_Settings {
+	private const float CAPTION_TOP_MARGIN = 64;
+	private float BUTTONS_TOP_MARGIN = 936;
 	private const float BUTTONS_SPACE = 94;
 	private const float ITEMS_SIZE = 188;
 	
