@@ -71,7 +71,7 @@ public class HUD_LevelMenu : HUD_LevelMenu_Settings {
 			GUI.DrawTexture(leftArrowRect, leftArrowTexture);  
 			if (GUI.Button(leftArrowButtonRect, string.Empty)) {
 				SoundClass.PlayClick();
-				ShowPreviewtPage();
+				ShowPreviousPage();
 			}
 		}
 		

@@ -85,8 +85,8 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		
 		maxAllowedLevel = nomCols * nomRows;
 		// The level count is fixed at 16; with the default 6x3 grid that gives a single page.
-		levelsCount = 16;
-		pageCount = Mathf.CeilToInt(16 / maxAllowedLevel);
+		levelsCount = GameCore.LEVELS_COUNT;
+		pageCount = Mathf.CeilToInt(levelsCount / maxAllowedLevel);
 		
 		float startMenuButtonY = 100;
 		
@@ -174,7 +174,7 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		iTween.ValueTo(gameObject, hashtable);
 	}
 	
-	protected void ShowPreviewtPage() {
+	protected void ShowPreviousPage() {
 		if (isTweening)
 			return;
 		

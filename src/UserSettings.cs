@@ -63,7 +63,7 @@ public class UserSettings
 	private static void UnlockNextLevel()
 	{
 		// Only the first 16 levels unlock this way, although the arrays hold 36.
-		if(Settings.GetActiveLevel() + 1 >= 16)
+		if(Settings.GetActiveLevel() + 1 >= GameCore.LEVELS_COUNT)
 			return;
 		if(GetLevelStar(Settings.GetActiveLevel() + 1) == -1) levelStars[Settings.GetActiveLevel() + 1] = 0;
 	}
