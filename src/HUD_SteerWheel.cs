@@ -195,7 +195,7 @@ public class HUD_SteerWheel : MonoBehaviour
 	{
 		if(wheelBeingHeld)
 		{
-			Vector2 converterPosition = (Vector2)Input.mousePosition;
+			Vector2 converterPosition = Input.mousePosition;
 			float angle = Vector2.Angle(Vector2.up, converterPosition - wheelCenter);
 			
 			if(Vector2.Distance(converterPosition,wheelCenter) > 20)
